@@ -1,0 +1,6 @@
+namespace Zalvotia.Ics.LedScreen.Enums;
+
+public enum LedScreenClientType
+{
+    Default
+}

@@ -1,0 +1,6 @@
+namespace Zalvotia.Ics.LedScreen.Localization;
+
+public class LedScreenResource
+{
+
+}
