@@ -85,6 +85,7 @@ public class LedScreenTests : IDisposable
     public async Task GetByNodeId_GivesTheNodesRecordOrNull()
     {
         var stored = Store("D1", "N1", "Welcome");
+        _db.ChangeTracker.Clear();
 
         var record = await _repository.GetByNodeIdAsync(stored.NodeId);
 
